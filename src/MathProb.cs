@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 namespace WindowsApplication1{
-    class MathProb{
+    public class MathProb{
 
         // Final location of submitted answer
         public int xx,yy,ww,hh;
