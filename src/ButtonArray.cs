@@ -44,11 +44,11 @@ namespace WindowsApplication1 {
             int width = HostForm.Size.Width;
 
             height = height - 272; //this number accounts for the top items and two lines at the bottom
-            int numPerCol = height / 22 - 3; //22=distance between buttons, 3 is a fudge factor
+            int numPerCol = Math.Max(1, height / 22 - 3); //22=distance between buttons, 3 is a fudge factor
             // Count already includes the new button, so the first button gets column 0 and row 1.
             // For example, a form height of 600 gives (600-272)/22-3 = 11 buttons per column, and
-            // the twelfth button lands in column 1, row 1. numPerCol must be positive, which needs
-            // a form height of at least 360.
+            // the twelfth button lands in column 1, row 1. Below a form height of 360 there is one
+            // button per column.
             int column = (this.Count - 1) / numPerCol; //count -1 b/c we have already added one
             int col = this.Count - column * numPerCol;
 
@@ -97,7 +97,7 @@ namespace WindowsApplication1 {
             int width = HostForm.Size.Width;
 
             height = height - 272; //this number accounts for the top items and two lines at the bottom
-            int numPerCol = height / 22 - 3; //22=distance between buttons, 3 is a fudge factor
+            int numPerCol = Math.Max(1, height / 22 - 3); //22=distance between buttons, 3 is a fudge factor
             int column = (this.Count - 1) / numPerCol; //count -1 b/c we have already added one
             int col = this.Count - column * numPerCol;
 
@@ -131,7 +131,7 @@ namespace WindowsApplication1 {
         }
 
         ///  <summary>
-        ///  Removes the last Button from the collection and from the host form.
+        ///  Removes the last Button from the collection and from the host form, and disposes it.
         ///  </summary>
         public void Remove() {
             // On an empty collection nothing happens.
@@ -139,6 +139,7 @@ namespace WindowsApplication1 {
                 // The button must come off the form before RemoveAt, while Count-1 still points at
                 // it.
                 HostForm.Controls.Remove(this[this.Count-1]);
+                this[this.Count-1].Dispose();
                 this.List.RemoveAt(this.Count - 1);
             }
         }

@@ -37,6 +37,20 @@ namespace MathTime.Tests
 		}
 
 		[Fact]
+		public void ShortFormGetsOneButtonPerColumn()
+		{
+			using (Form form = new Form())
+			{
+				form.Size = new Size(400, 350);
+				ButtonArray buttons = new ButtonArray(form);
+				buttons.AddNewButton("Ann");
+				Button second = buttons.AddNewButton("Bob", 1);
+
+				Assert.Equal(new[] { 100, 272 }, new[] { second.Left, second.Top });
+			}
+		}
+
+		[Fact]
 		public void ColoursAndRemovesButtons()
 		{
 			using (Form form = TallForm())
