@@ -65,7 +65,7 @@ namespace WindowsApplication1{
                 break;
                 case 5:
                     // Random operator selection among the four operators
-                    int new_op=(int)Math.Floor((double)r.Next(4)+1);
+                    int new_op=r.Next(4)+1;
                     MathProb tmp=new MathProb(r,new_op,lev);
                     ans=tmp.ans;
                     op1=tmp.op1;

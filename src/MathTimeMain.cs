@@ -654,7 +654,7 @@ namespace WindowsApplication1
 			double d = 0.0;
 			int i;
 			for (i = 0; i < fList.Length; i++)
-				d += (fd.getFeatureD(fList[i]) - (double)this.features[fList[i]]) * (fd.getFeatureD(fList[i]) - (double)this.features[fList[i]]);
+				d += (fd.getFeatureD(fList[i]) - this.features[fList[i]]) * (fd.getFeatureD(fList[i]) - this.features[fList[i]]);
 			d = Math.Sqrt(d);
 
 			// add time bias
@@ -746,7 +746,7 @@ namespace WindowsApplication1
 
 			for (i = 0; i < len1; i++)
 			{
-				featTemp[i] = (double)this.features[i];
+				featTemp[i] = this.features[i];
 			}
 			this.features = new double[len1 + 1];
 			for (i = 0; i < len1; i++)
@@ -767,7 +767,7 @@ namespace WindowsApplication1
 			double d = 0;
 			int len1 = features.Length;
 			if (index < len1)
-				d = (double)this.features[index];
+				d = this.features[index];
 			return d;
 		}
 
@@ -824,7 +824,7 @@ namespace WindowsApplication1
 		// get the distance between the two points of the face (in pixel coordinates)
 		public double getInterEyeDistance()
 		{
-			double temp = Math.Sqrt((double)((pt1x - pt2x) * (pt1x - pt2x) + (pt1y - pt2y) * (pt1y - pt2y)));
+			double temp = Math.Sqrt((pt1x - pt2x) * (pt1x - pt2x) + (pt1y - pt2y) * (pt1y - pt2y));
 			return temp;
 		}
 
