@@ -50,11 +50,11 @@ namespace WindowsApplication1 {
             // the twelfth button lands in column 1, row 1. Below a form height of 360 there is one
             // button per column.
             int column = (this.Count - 1) / numPerCol; //count -1 b/c we have already added one
-            int col = this.Count - column * numPerCol;
+            int row = this.Count - column * numPerCol;
 
             // A 92-pixel column pitch leaves a 4-pixel gap after each 88-pixel button.
             tbutton.Left = 8 + 92 * (column);
-            tbutton.Top = 228 + col * 22 + 22;
+            tbutton.Top = 228 + row * 22 + 22;
             // Only three columns fit. Later buttons stay in the list and on the form but are
             // hidden, so indexes still match the list.
             if (column > 2) {
@@ -99,10 +99,10 @@ namespace WindowsApplication1 {
             height = height - 272; //this number accounts for the top items and two lines at the bottom
             int numPerCol = Math.Max(1, height / 22 - 3); //22=distance between buttons, 3 is a fudge factor
             int column = (this.Count - 1) / numPerCol; //count -1 b/c we have already added one
-            int col = this.Count - column * numPerCol;
+            int row = this.Count - column * numPerCol;
 
             tbutton.Left = 8 + 92 * (column);
-            tbutton.Top = 228 + col * 22 + 22;
+            tbutton.Top = 228 + row * 22 + 22;
             if (column > 2) {
                 tbutton.Visible = false;
                 System.Windows.Forms.MessageBox.Show("OORButton: "+(tbutton.Top + tbutton.Height)+" form: "+ tsize.Height+" "+ tbutton.Left+" "+ tbutton.Top);
